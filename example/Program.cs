@@ -13,25 +13,24 @@ GameObject Make (string name, bool active = true) {
 	objects.Add (gameObject);
 	return gameObject;
 }
-T Add<T> (GameObject gameObject) where T : MonoBehaviour, new() => gameObject.AddComponent<T> ();
 
 var buses = Enumerable.Range (1, 5).Select (i => Make ("bus" + i)).ToArray ();
 var cams = Enumerable.Range (1, 5).Select (i => Make ("cam" + i, false)).ToArray ();
 foreach (var bus in buses)
 	bus.transform.eulerAngles = new Vector3 (0f, 30f, 12f);
 
-var cameraSwitch = Add<CameraSwitch> (Make ("camera"));
+var cameraSwitch = Make ("camera").AddComponent<CameraSwitch> ();
 cameraSwitch.objects = new[] { Make ("followcam"), cams[0], Make ("topcam", false) };
 (cameraSwitch.cam1, cameraSwitch.cam2, cameraSwitch.cam3, cameraSwitch.cam4, cameraSwitch.cam5) = (cams[0], cams[1], cams[2], cams[3], cams[4]);
-cameraSwitch.text = Add<Text> (Make ("cameralabel"));
+cameraSwitch.text = Make ("cameralabel").AddComponent<Text> ();
 
 var reset = Make ("reset");
-var reseter = Add<reseter> (reset);
+var reseter = reset.AddComponent<reseter> ();
 (reseter.car1, reseter.car2, reseter.car3, reseter.car4, reseter.car5) = (buses[0], buses[1], buses[2], buses[3], buses[4]);
 
-var timer = Add<TimeRequiredScript> (Make ("timer"));
+var timer = Make ("timer").AddComponent<TimeRequiredScript> ();
 timer.time = 10f;
-timer.timerLabel = Add<Text> (Make ("timerlabel"));
+timer.timerLabel = Make ("timerlabel").AddComponent<Text> ();
 timer.Dialogue = Make ("dialogue", false);
 timer.levelfailedtext = Make ("levelfailed", false);
 timer.controlPanel = Make ("controlpanel");
@@ -39,15 +38,15 @@ timer.timeCanvas = Make ("timecanvas");
 timer.rester = reset;
 
 var pausemenu = Make ("pausemenu", false);
-Add<Pause> (Make ("pause")).pausemenu = pausemenu;
-var resume = Add<resume> (Make ("resume"));
+Make ("pause").AddComponent<Pause> ().pausemenu = pausemenu;
+var resume = Make ("resume").AddComponent<resume> ();
 resume.pausemenu = pausemenu;
 resume.levelname = "Level2";
-Add<restartlevel> (Make ("restart"));
-var exit = Add<backtomain> (Make ("exit"));
+Make ("restart").AddComponent<restartlevel> ();
+var exit = Make ("exit").AddComponent<backtomain> ();
 exit.exitGUI = Make ("exitdialog", false);
 exit.pausemenu = pausemenu;
-Add<playgame> (Make ("menu"));
+Make ("menu").AddComponent<playgame> ();
 
 Application.LoadLevel ("Level1");
 PlayerPrefs.SetString ("selectedbus", args.Length > 0 ? args[0] : "bus1");
