@@ -54,7 +54,7 @@ public class backtomain : MonoBehaviour {
 	public void yes()
 	{
 
-		// Exit tries incentivized before video and interstitial, then loads mainmenu.
+		// Exit tries incentivized before video and interstitial, then undoes a pause and loads mainmenu.
 		if (Heyzap.HZIncentivizedAd.IsAvailable ()) {
 						Heyzap.HZIncentivizedAd.Show ();
 				} else {
@@ -67,6 +67,8 @@ public class backtomain : MonoBehaviour {
 				Heyzap.HZInterstitialAd.Show();
 			}
 				}
+		Time.timeScale = 1;
+		AudioListener.pause = false;
 		Application.LoadLevel("mainmenu");
 	}
 	public void back()

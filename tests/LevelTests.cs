@@ -147,9 +147,11 @@ public class LevelTests
 		exitObject.SendMessage ("no");
 		AssertAds (false, true, true);
 		Assert.False (exit.exitGUI.activeSelf);
+		Time.timeScale = 0;
+		AudioListener.pause = true;
 		exitObject.SendMessage ("yes");
 		AssertAds (false, false, true);
-		Assert.Equal ("mainmenu", Application.loadedLevelName);
+		Assert.Equal (("mainmenu", false, 1f), (Application.loadedLevelName, AudioListener.pause, Time.timeScale));
 	}
 
 	[Fact]
